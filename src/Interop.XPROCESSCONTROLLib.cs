@@ -185,6 +185,7 @@ namespace XPROCESSCONTROLLib
     }
     
     /// <summary>Dispatch interface for XProcessControlCtl Control</summary>
+    [global::System.Runtime.InteropServices.ComImport()]
     [global::System.Runtime.InteropServices.CoClassAttribute(typeof(XProcessControlCtlClass))]
     [global::System.Runtime.InteropServices.GuidAttribute("1BC97412-9258-4FEE-AD5C-647654A9249B")]
     public interface XProcessControlCtl : IXProcessControlCtl
