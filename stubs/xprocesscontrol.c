@@ -73,14 +73,26 @@ static char *utf8(BSTR s)
     return out;
 }
 
+static Entry *lookup(const char *name)
+{
+    for (int i = 0; i < count; i++)
+        if (strcmp(entries[i].name, name) == 0) return &entries[i];
+    return NULL;
+}
+
 static Entry *find(BSTR name)
 {
     char *n = utf8(name);
-    Entry *found = NULL;
-    for (int i = 0; i < count && !found; i++)
-        if (strcmp(entries[i].name, n) == 0) found = &entries[i];
+    Entry *found = lookup(n);
     free(n);
     return found;
+}
+
+/* Where w stands: its top-left corner in root coordinates and its attributes. 0 when w is no window. */
+static int position(Window w, XWindowAttributes *a, int *x, int *y)
+{
+    Window child;
+    return XGetWindowAttributes(dpy, w, a) && XTranslateCoordinates(dpy, w, a->root, 0, 0, x, y, &child);
 }
 
 /* The top-level window that holds w: its ancestor just below the root. None when w is no window. */
@@ -98,16 +110,13 @@ static Window top_level(Window w)
 
 static void find_pos(const char *name, int *x, int *y, int *width, int *height)
 {
+    Entry *e = lookup(name);
     XWindowAttributes a;
-    Window child;
     *x = *y = *width = *height = 0;
-    for (int i = 0; i < count; i++)
-        if (strcmp(entries[i].name, name) == 0
-            && XGetWindowAttributes(dpy, entries[i].window, &a)
-            && XTranslateCoordinates(dpy, entries[i].window, a.root, 0, 0, x, y, &child)) {
-            *width = a.width;
-            *height = a.height;
-        }
+    if (e && position(e->window, &a, x, y)) {
+        *width = a.width;
+        *height = a.height;
+    }
     XSync(dpy, False);
 }
 
@@ -155,10 +164,10 @@ static HRESULT SetWindowHandle(Control *self, BSTR name, int32_t handle)
 static HRESULT RequestScreenOptimization(Control *self, BSTR name)
 {
     Entry *e = find(name);
-    Window top = e ? top_level(e->window) : None, child;
+    Window top = e ? top_level(e->window) : None;
     XWindowAttributes a;
     int x, y, n = 0;
-    if (top && XGetWindowAttributes(dpy, top, &a) && XTranslateCoordinates(dpy, top, a.root, 0, 0, &x, &y, &child)) {
+    if (top && position(top, &a, &x, &y)) {
         XineramaScreenInfo *m = XineramaIsActive(dpy) ? XineramaQueryScreens(dpy, &n) : NULL;
         if (m && n > 0) {
             int i = 0;
