@@ -368,7 +368,7 @@ namespace XPROCESSCONTROLLib
             // tmpGuid. A failing HRESULT from the container surfaces here as an exception, before
             // m_ConnectionPoint or the sink list is assigned.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pICP);
-            m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             // The sink list is created only after the lookup succeeds, so after a failed Init both
             // m_ConnectionPoint and m_aEventSinkHelpers remain null.
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();
