@@ -361,9 +361,7 @@ namespace XPROCESSCONTROLLib
         private void Init()
         {
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
-            // The Guid(byte[]) constructor throws ArgumentException unless the array holds exactly
-            // 16 bytes, so this table must keep that length.
-            global::System.Guid tmpGuid = new global::System.Guid(new byte[] { 0x9A, 0xB9, 0xDD, 0x29, 0x3B, 0x58, 0xE1, 0x40, 0xB1, 0xD5, 0xA5, 0xE1, 0x7B, 0x4A, 0x13, 0xD3 });
+            global::System.Guid tmpGuid = typeof(_IXProcessControlCtlEvents).GUID;
             // Asks the container for the connection point of the outgoing interface named by
             // tmpGuid. A failing HRESULT from the container surfaces here as an exception, before
             // m_ConnectionPoint or the sink list is assigned.
