@@ -361,11 +361,11 @@ namespace XPROCESSCONTROLLib
         private void Init()
         {
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pICP = null;
-            global::System.Guid tmpGuid = typeof(_IXProcessControlCtlEvents).GUID;
+            global::System.Guid eventsGuid = typeof(_IXProcessControlCtlEvents).GUID;
             // Asks the container for the connection point of the outgoing interface named by
-            // tmpGuid. A failing HRESULT from the container surfaces here as an exception, before
+            // eventsGuid. A failing HRESULT from the container surfaces here as an exception, before
             // m_ConnectionPoint or the sink list is assigned.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pICP);
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out pICP);
             m_ConnectionPoint = pICP;
             // The sink list is created only after the lookup succeeds, so after a failed Init both
             // m_ConnectionPoint and m_aEventSinkHelpers remain null.
